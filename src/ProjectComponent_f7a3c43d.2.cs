@@ -1,0 +1,8 @@
+using RhinoCodePlatform.GH;
+
+namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
+{
+    public sealed partial class ProjectComponent_f7a3c43d : ProjectComponent_Base
+    {
+    }
+}
