@@ -31,6 +31,9 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
 {
 	public sealed partial class ProjectComponent_97c91738 : ProjectComponent_Base
 	{
+		private static readonly string s_scriptData = null;
+		private static readonly string s_scriptIconData = null;
+
 		/// <summary>
 		/// The component is never reported as obsolete, so it stays visible in the toolbar.
 		/// </summary>

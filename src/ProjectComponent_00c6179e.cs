@@ -5,6 +5,8 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
   /// </summary>
   public sealed partial class ProjectComponent_00c6179e : ProjectComponent_Base
   {
+    private static readonly string s_scriptData = null;
+    private static readonly string s_scriptIconData = null;
     public override bool Obsolete => false;
     /// <summary>
     /// This GUID identifies the component in saved documents, so changing it breaks files that

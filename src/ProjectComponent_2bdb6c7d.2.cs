@@ -14,5 +14,7 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
 {
     public sealed partial class ProjectComponent_2bdb6c7d : ProjectComponent_Base
     {
+        private static readonly string s_scriptData = null;
+        private static readonly string s_scriptIconData = null;
     }
 }

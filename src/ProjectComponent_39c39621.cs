@@ -14,6 +14,8 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
 {
   public sealed partial class ProjectComponent_39c39621 : ProjectComponent_Base
   {
+    private static readonly string s_scriptData = null;
+    private static readonly string s_scriptIconData = null;
     /// <summary>
     /// Has no setter or initializer, so it always reports false.
     /// </summary>
@@ -75,7 +77,7 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
     {
       // The script is released before the base removal runs, while the component is still attached
       // to the document; DisposeScript is handed the current m_script even when it is null.
-      DisposeScript(typeof(ProjectComponentPlugin), this, m_script);
+      ProjectComponentPlugin.DisposeScript(this, m_script);
       base.RemovedFromDocument(document);
     }
 

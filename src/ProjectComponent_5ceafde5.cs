@@ -28,6 +28,7 @@ public sealed class ProjectComponent_5ceafde5 : ProjectComponent_Base
   /// loading of existing files that use this component.
   /// </summary>
   private static readonly Guid _guid = new Guid("5CEAFDE5-6C96-5539-E0D4-C10BCDF42496");
+  public ProjectComponent_5ceafde5() : base(null, null, "", "", "", "", "") { }
   /// <summary>
   /// Replaces the default attributes so the canvas uses the custom appearance class.
   /// </summary>

@@ -6,6 +6,8 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
     public sealed partial class ProjectComponent_66cad6a7 : ProjectComponent_Base
     {
         #region members
+        private static readonly string s_scriptData = null;
+        private static readonly string s_scriptIconData = null;
         /// <summary>
         /// Never assigned in this class, so it stays false unless a partial part sets it.
         /// </summary>

@@ -7,6 +7,8 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
 {
   public sealed partial class ProjectComponent_871ea1bd : ProjectComponent_Base
   {
+    private static readonly string s_scriptData = null;
+    private static readonly string s_scriptIconData = null;
     public override bool Obsolete => false;
 
     /// <summary>

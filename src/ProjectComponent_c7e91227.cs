@@ -12,6 +12,8 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
 {
     public sealed partial class ProjectComponent_c7e91227 : ProjectComponent_Base
     {
+        private static readonly string s_scriptData = null;
+        private static readonly string s_scriptIconData = null;
         public override bool Obsolete { get; }
         /// <summary>
         /// This fixed identifier ties saved definitions to this node; changing it breaks loading of

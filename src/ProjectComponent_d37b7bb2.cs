@@ -16,6 +16,8 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
         : ProjectComponent_Base
 
     {
+        private static readonly string s_scriptData = null;
+        private static readonly string s_scriptIconData = null;
 
 
         public override bool Obsolete => false ;

@@ -6,6 +6,8 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
 {
   public sealed partial class ProjectComponent_dbf961f4 : ProjectComponent_Base
   {
+    private static readonly string s_scriptData = null;
+    private static readonly string s_scriptIconData = null;
     /// <summary>
     /// Grasshopper identifies this component type by this Guid in saved definitions, so changing it
     /// leaves existing files unable to find the component.

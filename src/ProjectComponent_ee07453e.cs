@@ -15,6 +15,8 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
 {
   public sealed partial class ProjectComponent_ee07453e : ProjectComponent_Base
   {
+    private static readonly string s_scriptData = null;
+    private static readonly string s_scriptIconData = null;
     #region Construction
 
     public override bool Obsolete { get; }
