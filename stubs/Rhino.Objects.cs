@@ -247,7 +247,7 @@ namespace Rhino.Geometry
     public override Surface DuplicateSurface() => new Surface((Point3d[,])m_grid.Clone(), m_u, m_v);
     public bool IsPlanar() => m_outline != null || new PolylineCurve(m_grid.Cast<Point3d>()).IsPlanar();
     /// <summary>The closed boundary: the outline, or the grid's border.</summary>
-    public Polyline OuterLoop()
+    internal Polyline OuterLoop()
     {
       if (m_outline != null) return new Polyline(m_outline);
       int nu = m_grid.GetLength(0), nv = m_grid.GetLength(1);
@@ -377,7 +377,7 @@ namespace Rhino.Geometry
       foreach (var f in other.Faces) Faces.Add(new MeshFace(f.A + offset, f.B + offset, f.C + offset, f.D + offset));
     }
     /// <summary>The face's normal by Newell's method, unit length.</summary>
-    public Vector3d FaceNormal(int faceIndex)
+    internal Vector3d FaceNormal(int faceIndex)
     {
       var corners = Faces[faceIndex].Corners.Select(i => Vertices[i]).ToArray();
       var polyline = new PolylineCurve(corners);
@@ -385,7 +385,7 @@ namespace Rhino.Geometry
       return plane.ZAxis;
     }
     /// <summary>Each undirected edge (lower index first) with the number of faces using it.</summary>
-    public Dictionary<Tuple<int, int>, int> EdgeUse()
+    internal Dictionary<Tuple<int, int>, int> EdgeUse()
     {
       var use = new Dictionary<Tuple<int, int>, int>();
       foreach (var f in Faces)
