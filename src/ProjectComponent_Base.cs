@@ -36,7 +36,8 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
       {
         using (MemoryStream stream = new MemoryStream(Convert.FromBase64String(data)))
         {
-          return new Bitmap(stream);
+          var icon = new Bitmap(stream);
+          return icon.Width > 0 ? icon : null;
         }
       }
       catch (Exception e) when (e is FormatException || e is ArgumentException)
