@@ -1,6 +1,6 @@
 // The host's part: loads the plug-in assembly as Grasshopper does, prints the plug-in and its
 // toolbar, and, given a component name and Input=value arguments, solves that component and
-// prints its outputs, runtime messages and preview.
+// prints its outputs, runtime messages, preview and the Rhino document's layers and objects.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -69,6 +69,14 @@ static class Program
     Console.WriteLine("Preview: " + (preview.Display.Record.Count == 0 ? "nothing drawn" : "clip box " + component.ClippingBox));
     foreach (var line in preview.Display.Record)
       Console.WriteLine("  " + line);
+    var doc = Rhino.RhinoDoc.ActiveDoc;
+    if (doc.Layers.Count + doc.Objects.Count > 0)
+    {
+      Console.WriteLine("Document layers: " + string.Join(", ", doc.Layers.Select(l => l.FullPath)));
+      Console.WriteLine("Document objects:");
+      foreach (var obj in doc.Objects)
+        Console.WriteLine($"  {obj.Id} on {doc.Layers[obj.Attributes.LayerIndex].FullPath}: {obj.Geometry}");
+    }
     return 0;
   }
 

@@ -25,15 +25,18 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
 
     public abstract void Solve(GH_Component component, IGH_DataAccess DA);
 
-    /// <summary>Keeps the output geometry of the solution for the preview.</summary>
+    /// <summary>Keeps the output geometry of the solution for the preview; a line as a curve, a surface as its Brep.</summary>
     public virtual void AfterSolve(GH_Component component)
     {
       m_preview.Clear();
       foreach (var item in component.Params.Output.SelectMany(p => p.VolatileData))
-        if (item is GeometryBase geometry)
+      {
+        var geometry = item is Line line ? new LineCurve(line) : item as GeometryBase ?? GH_Convert.ToGeometry(item, typeof(GeometryBase)) as GeometryBase;
+        if (geometry is Surface surface)
+          geometry = Brep.CreateFromSurface(surface);
+        if (geometry != null)
           m_preview.Add(geometry);
-        else if (GH_Convert.ToGeometry(item, typeof(GeometryBase)) is GeometryBase converted)
-          m_preview.Add(converted);
+      }
     }
 
     public void AppendAdditionalMenuItems(GH_Component component, ToolStripDropDown menu) => AppendAdditionalMenuItems(menu, component);
