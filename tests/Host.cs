@@ -1,4 +1,7 @@
 using System.Linq;
+
+// Components share the one RhinoDoc.ActiveDoc, so tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 using Grasshopper.Kernel;
 
 /// <summary>Solves a component as the host does, from input name and values.</summary>
