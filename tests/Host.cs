@@ -1,8 +1,8 @@
 using System.Linq;
+using Grasshopper.Kernel;
 
 // Components share the one RhinoDoc.ActiveDoc, so tests run one at a time.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
-using Grasshopper.Kernel;
 
 /// <summary>Solves a component as the host does, from input name and values.</summary>
 static class Host
