@@ -30,7 +30,9 @@ namespace RhinoCodePlatform.Rhino3D.Projects.Plugin.GH
     {
       m_preview.Clear();
       foreach (var item in component.Params.Output.SelectMany(p => p.VolatileData))
-        if (item is GeometryBase geometry)
+        if (item is Surface surface)
+          m_preview.Add(Brep.CreateFromSurface(surface));
+        else if (item is GeometryBase geometry)
           m_preview.Add(geometry);
         else if (GH_Convert.ToGeometry(item, typeof(GeometryBase)) is GeometryBase converted)
           m_preview.Add(converted);
