@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Grasshopper.Kernel;
 using RhinoCodePlatform.Rhino3D.Projects.Plugin.GH;
@@ -35,6 +36,28 @@ public class PluginTests
       component.DrawViewportWires(args);
       component.DrawViewportMeshes(args);
       Assert.False(component.ClippingBox.IsValid);
+    }
+  }
+
+  class MenuScript : ProjectComponentScript
+  {
+    public override void Register(GH_Component component) { }
+    public override void Solve(GH_Component component, IGH_DataAccess DA) { }
+    public override void AppendAdditionalMenuItems(ToolStripDropDown menu, GH_Component component) => menu.Items.Add(component.ComponentGuid.ToString());
+  }
+
+  [Fact]
+  public void ScriptMenuItemsReachEveryComponentsMenuInEitherArgumentOrder()
+  {
+    var field = typeof(ProjectComponent_Base).GetField("m_script", BindingFlags.NonPublic | BindingFlags.Instance);
+    foreach (var component in AllComponents().Where(c => !(c is ProjectComponent_5ceafde5)))
+    {
+      field.SetValue(component, new MenuScript());
+      using (var menu = new ToolStripDropDown())
+      {
+        component.AppendMenuItems(menu);
+        Assert.Contains(menu.Items.Cast<ToolStripItem>(), item => item.Text == component.ComponentGuid.ToString());
+      }
     }
   }
 
